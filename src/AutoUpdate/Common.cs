@@ -49,14 +49,14 @@ namespace AutoUpdate
                 string[] files = Directory.GetFiles(sourcePath);
                 for (int i = 0; i < files.Length; i++)
                 {
-                    string[] temps = files[i].Split('\\');
+                    string[] temps = files[i].Split('\\', '/');
                     File.Copy(files[i], objPath + @"\" + temps[temps.Length - 1], true);
                 }
 
                 string[] pp = Directory.GetDirectories(sourcePath);
                 for (int j = 0; j < pp.Length; j++)
                 {
-                    string[] temps = pp[j].Split('\\');
+                    string[] temps = pp[j].Split('\\', '/');
                     CopyFile(pp[j], objPath + @"\" + temps[temps.Length - 1]);
                 }
             }
