@@ -12,7 +12,7 @@ namespace DrareBex.Business
     /// </summary>
     public static class tImage
     {
-        static string path = Application.StartupPath + @"\images\style\blue\PTIM\";
+        static string path = Application.StartupPath + "/images/style/blue/PTIM/";
 
         /// <summary>
         /// Returns null when the file is missing, so callers must handle a null image. GDI+ keeps
