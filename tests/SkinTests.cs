@@ -88,7 +88,7 @@ public class SkinTests
     // Raises the mouse events that a user's mouse would.
     class Mouse : ImageButton
     {
-        public void Move() { OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, 10, 10, 0)); }
+        public void Hover() { OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, 10, 10, 0)); }
         public void Down() { OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0)); }
         public void Up() { OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0)); }
     }
@@ -108,7 +108,7 @@ public class SkinTests
             Mouse button = new Mouse { Text = "OK", NormalImg = Flat(Color.Red), HoverImg = Flat(Color.Lime), PressedImg = Flat(Color.Blue) };
             form.Controls.Add(button);
             AssertColor(Color.Red, Draw(button), 2, 2);
-            button.Move();
+            button.Hover();
             AssertColor(Color.Lime, Draw(button), 2, 2);
             Assert.Equal(Cursors.Hand, button.Cursor);
             button.Down();
