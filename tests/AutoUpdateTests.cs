@@ -1,6 +1,4 @@
-using System;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using AutoUpdate;
 using AutoUpdateInterface;
@@ -11,11 +9,7 @@ public class AutoUpdateTests
 {
     static readonly string UpdateDir = Path.Combine(Application.StartupPath, "update");
     static readonly string VersionFile = Path.Combine(UpdateDir, "version.txt");
-
-    static string LastLogLine()
-    {
-        return File.ReadAllLines(Path.Combine(Application.StartupPath, "Log.txt")).Last();
-    }
+    static readonly string Log = Path.Combine(Application.StartupPath, "Log.txt");
 
     [Fact]
     public void NewerOfferedVersionIsAnUpdateAndTheFormIsCreatedOnce()
@@ -35,8 +29,9 @@ public class AutoUpdateTests
         File.WriteAllText(VersionFile, Application.ProductVersion);
         Assert.False(new AUpdateMng().IsUpdate());
         File.Delete(VersionFile);
+        File.Delete(Log);
         Assert.False(new AUpdateMng().IsUpdate());
-        Assert.Contains("AutoUpdate.FrmUpdate..ctor: ", LastLogLine());
+        Assert.Contains("AutoUpdate.FrmUpdate..ctor: ", File.ReadAllText(Log));
     }
 
     [Fact]
@@ -45,8 +40,9 @@ public class AutoUpdateTests
         Assert.Equal(1, Common.CompareVersion("1.2.10", "1.2.9"));
         Assert.Equal(-1, Common.CompareVersion("1.0", "1.0.1"));
         Assert.Equal(0, Common.CompareVersion("2.0.0", "2.0.0"));
+        File.Delete(Log);
         Assert.Equal(0, Common.CompareVersion("2.x", "1.0"));
-        Assert.Contains("AutoUpdate.Common.CompareVersion: ", LastLogLine());
+        Assert.Contains("AutoUpdate.Common.CompareVersion: ", File.ReadAllText(Log));
     }
 
     [Fact]
