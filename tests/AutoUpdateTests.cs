@@ -46,7 +46,7 @@ public class AutoUpdateTests
     }
 
     [Fact]
-    public void CopyFileCopiesSubfoldersAndOverwrites()
+    public void CopyFileCopiesSubfoldersOverwritesAndReportsAFailedFile()
     {
         string source = Path.Combine(Application.StartupPath, "copy-source");
         string target = Path.Combine(Application.StartupPath, "copy-target");
@@ -55,8 +55,13 @@ public class AutoUpdateTests
         File.WriteAllText(Path.Combine(source, "a.txt"), "new");
         File.WriteAllText(Path.Combine(source, "sub", "b.txt"), "b");
         File.WriteAllText(Path.Combine(target, "a.txt"), "old");
-        Common.CopyFile(source, target);
+        Assert.True(Common.CopyFile(source, target));
         Assert.Equal("new", File.ReadAllText(Path.Combine(target, "a.txt")));
         Assert.Equal("b", File.ReadAllText(Path.Combine(target, "sub", "b.txt")));
+        // A locked file in a subfolder fails the whole copy.
+        using (new FileStream(Path.Combine(target, "sub", "b.txt"), FileMode.Open, FileAccess.Read, FileShare.None))
+        {
+            Assert.False(Common.CopyFile(source, target));
+        }
     }
 }

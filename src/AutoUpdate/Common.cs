@@ -37,8 +37,8 @@ namespace AutoUpdate
             return 0;
         }
 
-        //文件夹copy
-        public static void CopyFile(string sourcePath, string objPath)
+        //文件夹copy，失败时记日志并返回 false
+        public static bool CopyFile(string sourcePath, string objPath)
         {
             try
             {
@@ -53,17 +53,20 @@ namespace AutoUpdate
                     File.Copy(files[i], objPath + @"\" + temps[temps.Length - 1], true);
                 }
 
+                bool copied = true;
                 string[] pp = Directory.GetDirectories(sourcePath);
                 for (int j = 0; j < pp.Length; j++)
                 {
                     string[] temps = pp[j].Split('\\', '/');
-                    CopyFile(pp[j], objPath + @"\" + temps[temps.Length - 1]);
+                    copied &= CopyFile(pp[j], objPath + @"\" + temps[temps.Length - 1]);
                 }
+                return copied;
             }
             catch (Exception ex)
             {
                 cGlobe_Log.Error(cGlobe_Log.GetMethodInfo() + ex.Message);
             }
+            return false;
         }
     }
 }
