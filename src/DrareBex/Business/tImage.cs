@@ -70,6 +70,7 @@ namespace DrareBex.Business
             wrapMode.SetWrapMode(WrapMode.TileFlipXY);
             g.DrawImage(img, new Rectangle(rect.X + width, rect.Y, rect.Width - width * 2, rect.Height)
                 , width, 0, img.Width - width * 2, img.Height, GraphicsUnit.Pixel, wrapMode);  // middle
+            wrapMode.Dispose();
         }
     }
 }

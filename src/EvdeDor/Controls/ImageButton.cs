@@ -117,8 +117,10 @@ namespace EvdeDor.Controls
             }
             
             // Centres the text: a 90-wide control with 50-wide text starts at x = 20.
-            g.DrawString(this.Text, Font, new SolidBrush(ForeColor), new Point((this.Width - (int)CreateGraphics().MeasureString(_text, Font).Width)/2,
-                (this.Height - (int)CreateGraphics().MeasureString(_text, Font).Height)/2));           
+            SolidBrush brush = new SolidBrush(ForeColor);
+            g.DrawString(this.Text, Font, brush, new Point((this.Width - (int)g.MeasureString(_text, Font).Width)/2,
+                (this.Height - (int)g.MeasureString(_text, Font).Height)/2));           
+            brush.Dispose();
         }
 
         public Image HoverImg
