@@ -15,13 +15,13 @@ namespace AutoUpdate
         {
             try
             {
-                Version a1 = new Version(newVer);
-                Version a2 = new Version(oldVer);
-                if (a1 > a2)
+                Version newVersion = new Version(newVer);
+                Version oldVersion = new Version(oldVer);
+                if (newVersion > oldVersion)
                 {
                     return 1;
                 }
-                else if (a1 < a2)
+                else if (newVersion < oldVersion)
                 {
                     return -1;
                 }
@@ -49,16 +49,16 @@ namespace AutoUpdate
                 string[] files = Directory.GetFiles(sourcePath);
                 for (int i = 0; i < files.Length; i++)
                 {
-                    string[] temps = files[i].Split('\\', '/');
-                    File.Copy(files[i], objPath + @"\" + temps[temps.Length - 1], true);
+                    string[] parts = files[i].Split('\\', '/');
+                    File.Copy(files[i], objPath + @"\" + parts[parts.Length - 1], true);
                 }
 
                 bool copied = true;
-                string[] pp = Directory.GetDirectories(sourcePath);
-                for (int j = 0; j < pp.Length; j++)
+                string[] directories = Directory.GetDirectories(sourcePath);
+                for (int j = 0; j < directories.Length; j++)
                 {
-                    string[] temps = pp[j].Split('\\', '/');
-                    copied &= CopyFile(pp[j], objPath + @"\" + temps[temps.Length - 1]);
+                    string[] parts = directories[j].Split('\\', '/');
+                    copied &= CopyFile(directories[j], objPath + @"\" + parts[parts.Length - 1]);
                 }
                 return copied;
             }
