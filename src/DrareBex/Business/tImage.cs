@@ -20,9 +20,9 @@ namespace DrareBex.Business
         /// </summary>
         public static Image FromFile(string name)
         {
-            if (System.IO.File.Exists(path + name))
+            if (File.Exists(path + name))
             {
-                return System.Drawing.Image.FromFile(path + name);
+                return Image.FromFile(path + name);
             }
             return null;
         }
